@@ -1,0 +1,6 @@
+public class DataManager
+{
+	public static DataManager Instance = new DataManager ();
+
+	public int Tutorial;
+}
