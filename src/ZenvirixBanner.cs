@@ -104,6 +104,7 @@ public class ZenvirixBanner : MonoBehaviour
 	{
 		bBannerVisible = true;
 		transform.GetChild (0).gameObject.SetActive (true);
+		StopCoroutine ("RefreshBanner");
 		StartCoroutine ("RefreshBanner");
 	}
 
